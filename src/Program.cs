@@ -31,8 +31,11 @@ namespace custom_actions
                 }
 
                 RegistryKey localMachine = Registry.LocalMachine;
-                // The literal WOW6432Node path names the 32-bit registry view's Run key.
-                RegistryKey rsg32 = localMachine.CreateSubKey(@"SOFTWARE\WOW6432Node\Microsoft\Windows\CurrentVersion\Run");
+                // On a 64-bit system the literal WOW6432Node path names the 32-bit registry view's Run key;
+                // a 32-bit system has no WOW6432Node and reads only its own Run key.
+                RegistryKey rsg32 = localMachine.CreateSubKey(Environment.Is64BitOperatingSystem
+                    ? @"SOFTWARE\WOW6432Node\Microsoft\Windows\CurrentVersion\Run"
+                    : @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
                 if (isAutoBoot)
                 {
                     //设置开机启动   
