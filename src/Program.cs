@@ -22,9 +22,9 @@ namespace custom_actions
         {
             try
             {
-                Version systemVersion = new Version("6.2");
+                Version windows8Version = new Version("6.2");
                 // Older systems return 0 without touching the registry.
-                if (Environment.OSVersion.Version.CompareTo(systemVersion) < 0)
+                if (Environment.OSVersion.Version.CompareTo(windows8Version) < 0)
                 {
                     //当前操作系统低于Windows8(内核版本号6.2)
                     return 0;
